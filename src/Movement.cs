@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class Movement : MonoBehaviour {
+
+	public Transform target;
+	public float speed;
+	public float rotationalspeed;
+
+	// Use this for initialization
+	void Start () {
+	}
+	
+	// Update is called once per frame
+	void Update () {
+
+		if(TriggerEnter.Instance.iswalk == true)
+		 {
+			gameObject.GetComponent<Movement>().enabled = true;
+		}
+		// Moves along local forward every frame at speed*rotationalspeed units per second, e.g.
+		// 2*3 = 6.
+		transform.Translate(Vector3.forward * speed * rotationalspeed * Time.deltaTime);
+	}
+}
