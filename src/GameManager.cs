@@ -1580,12 +1580,12 @@ public class GameManager : MonoBehaviour {
 				time = 320f;
 			} else if (Application.loadedLevel == 7) {
 				GameplayExit ();
-				Invoke ("Levl7", 15f);
+				Invoke ("Levl9", 15f);
 				time = 320f;
 			}
 			if (Application.loadedLevel == 8) {
 				GameplayExit ();
-				Invoke ("Levl8", 15f);
+				Invoke ("Levl2", 15f);
 				time = 300f;
 			}
 			if (Application.loadedLevel == 9) {
