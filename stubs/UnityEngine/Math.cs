@@ -81,10 +81,6 @@ namespace UnityEngine {
 			this.b = b;
 			this.a = a;
 		}
-
-		public override string ToString () {
-			return string.Format (CultureInfo.InvariantCulture, "RGBA({0:0.###}, {1:0.###}, {2:0.###}, {3:0.###})", r, g, b, a);
-		}
 	}
 
 	public static class Mathf {
