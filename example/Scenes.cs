@@ -38,7 +38,6 @@ public static class Scenes {
 		manager.timetxt = manager.timee.AddComponent<Text> ();
 		manager.soundbutton.AddComponent<Image> ();
 		manager.levlbuttons = Enumerable.Range (0, 12).Select (i => Child (root, "levlbuttons" + i, i == 0)).ToArray ();
-		manager.time = 180f;
 	}
 
 	/// <summary>Levels 2 to 17; the helicopter scenes 5, 6, 12 and 13 add the rig and its objectives.</summary>

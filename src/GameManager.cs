@@ -291,10 +291,10 @@ public class GameManager : MonoBehaviour {
         string seconds100 = (time * 10) % 10 < 10 ? "0" + ((int)((time * 10) % 10)).ToString() : ((int)((time * 10) % 10)).ToString();
 
 		timetxt.text = " " + minutes + ":" + seconds + ":" + seconds100;
-        // Once the time hits 0 it is clamped there, so this branch runs again every frame after
-        // that. The game-over dialog and gameplay objects are reapplied each time, and audio stays
-        // paused.
-        if (time <= 0) 
+        // Once the time hits 0 it is clamped there, so while a level is being played this branch
+        // runs again every frame after that. The game-over dialog and gameplay objects are
+        // reapplied each time, and audio stays paused until Menu ends the level.
+        if (isgaming && time <= 0) 
 		{
             time = 0;
             //Dialoge for gameover and gameplay exit

@@ -139,6 +139,13 @@ public class RescueSessionTests : Play {
 		Assert.True (Active ("gameoverDailoge"));
 		Assert.False (Active ("gamePlaybus"));
 		Assert.True (AudioListener.pause);
+
+		// Back on the menu no level is being played, so the run-out time shows no dialog.
+		gm.Menu ();
+		Wait (0.2f);
+		Assert.True (Active ("mainMenu"));
+		Assert.False (Active ("gameoverDailoge"));
+		Assert.False (AudioListener.pause);
 	}
 
 	[Fact]
