@@ -1552,6 +1552,7 @@ public class GameManager : MonoBehaviour {
         numberofring = 0;
         numberofring = 0;
         numberOfPassengersPicked = 0;
+		levelnum++;
 		// The coroutine waits one second before loading, so the checks below see the scene being
 		// left, and they set up the delay and time limit for the next one.
 		StartCoroutine (nextlevl());

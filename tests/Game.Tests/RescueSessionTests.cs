@@ -173,6 +173,14 @@ public class RescueSessionTests : Play {
 		PlayerPrefs.SetInt ("LevelClear", 0);
 		Wait (2);
 		Assert.Equal (0, PlayerPrefs.GetInt ("LevelClear"));
+
+		// Level 2, reached with next, unlocks level 3 when cleared.
+		gm.next ();
+		Wait (2);
+		gm.numberOfPassengersPicked = 3;
+		Wait (2);
+		Assert.Equal (3, PlayerPrefs.GetInt ("LockLevel"));
+		Assert.False (Active ("Locklevl3"));
 	}
 
 	[Fact]
