@@ -24,7 +24,7 @@ public static class Program {
 		while (!Player.Quit && (line = Console.ReadLine ()) != null) {
 			try {
 				Run (line.Split ('#')[0].Split (' ', StringSplitOptions.RemoveEmptyEntries));
-			} catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException || e is InvalidOperationException) {
+			} catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException || e is ArgumentException || e is InvalidOperationException || e is InvalidCastException) {
 				Print ("cannot do that: " + line);
 			}
 		}

@@ -16,7 +16,7 @@ public static class Scenes {
 			int index = level;
 			Player.Scene (index, () => Level (index));
 		}
-		Player.Scene (18, () => new GameObject ("Loading").AddComponent<HeliLoadingScript> ());
+		Player.Scene (18, () => new GameObject ("LoadingScreen").AddComponent<HeliLoadingScript> ());
 		Player.Scene (19, () => {
 			Helicopter ().gameObject.AddComponent<HeliLevel2> ();
 			Movement2 walk = new GameObject ("Passenger").AddComponent<Movement2> ();
