@@ -16,9 +16,9 @@ public class Movement2 : MonoBehaviour
 		if(TriggerEnterLevel2.Instance.iswalk == true)
 		{
 			gameObject.GetComponent<Movement2>().enabled = true;
+			// Once the walk flag is set, moves along local forward every frame at
+			// speed*rotationalspeed units per second, e.g. 2*3 = 6.
+			transform.Translate(Vector3.forward * speed * rotationalspeed * Time.deltaTime);
 		}
-		// Moves along local forward every frame at speed*rotationalspeed units per second, e.g.
-		// 2*3 = 6.
-		transform.Translate(Vector3.forward * speed * rotationalspeed * Time.deltaTime);
 	}
 }

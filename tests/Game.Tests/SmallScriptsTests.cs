@@ -38,18 +38,23 @@ public class SmallScriptsTests : Play {
 		Assert.Equal (0.1 * Math.Sin (2 * Math.PI / 180), ring.position.x, 5);
 		Assert.Equal (0.1 * Math.Cos (2 * Math.PI / 180), ring.position.z, 5);
 
+		// Passengers stand until something enters their trigger, then walk.
 		float z = Find ("Passenger").transform.position.z;
 		Wait (1);
-		Assert.Equal (z + 6, Find ("Passenger").transform.position.z, 2);
+		Assert.Equal (z, Find ("Passenger").transform.position.z);
 		Assert.False (TriggerEnter.Instance.iswalk);
 		Player.Hit (Find ("Trigger"), "Player", 0);
 		Assert.True (TriggerEnter.Instance.iswalk);
+		Wait (1);
+		Assert.Equal (z + 6, Find ("Passenger").transform.position.z, 2);
 
 		Start (19);
 		z = Find ("Passenger").transform.position.z;
 		Wait (1);
-		Assert.Equal (z + 6, Find ("Passenger").transform.position.z, 2);
+		Assert.Equal (z, Find ("Passenger").transform.position.z);
 		Player.Hit (Find ("Trigger"), "Player", 0);
 		Assert.True (TriggerEnterLevel2.Instance.iswalk);
+		Wait (1);
+		Assert.Equal (z + 6, Find ("Passenger").transform.position.z, 2);
 	}
 }
