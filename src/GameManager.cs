@@ -1185,6 +1185,8 @@ public class GameManager : MonoBehaviour {
         }
 
         //FOR LEVEL UNLOCKING
+		// A replayed lower level must not lower the highest level already unlocked.
+		int unlocked = PlayerPrefs.GetInt ("LockLevel");
 		if (levelnum == 1) 
 		{
 			PlayerPrefs.SetInt ("LockLevel", 2);
@@ -1249,6 +1251,9 @@ public class GameManager : MonoBehaviour {
 		{
 			PlayerPrefs.SetInt ("LockLevel", 12);
 			Locklevl12.SetActive (false);
+		}
+		if (PlayerPrefs.GetInt ("LockLevel") < unlocked) {
+			PlayerPrefs.SetInt ("LockLevel", unlocked);
 		}
 
 		Invoke ("Timingsss", 2f);
@@ -1329,7 +1334,7 @@ public class GameManager : MonoBehaviour {
 		if (isgameplay) {
 			if (Application.loadedLevel == 2) {
 				GameplayExit ();
-				gamePlaybus.SetActive (true);
+				gamePlaybus2.SetActive (true);
 			} else if (Application.loadedLevel == 3) {
 				GameplayExit ();
 				gamePlaybus2.SetActive (true);
@@ -1352,16 +1357,16 @@ public class GameManager : MonoBehaviour {
 				Game_Manager.Instance.gamePlay.SetActive (true);
 			} else if (Application.loadedLevel == 9) {
 				GameplayExit ();
-				gamePlaybus.SetActive (true);
+				gamePlaybus2.SetActive (true);
 			} else if (Application.loadedLevel == 10) {
 				GameplayExit ();
-				gamePlayambulance.SetActive (true);
+				gamePlaybus2.SetActive (true);
 			} else if (Application.loadedLevel == 11) {
 				GameplayExit ();
-				gamePlayhelichoper.SetActive (true);
+				gamePlaybus2.SetActive (true);
 			} else if (Application.loadedLevel == 12) {
 				GameplayExit ();
-				gamePlaybus2.SetActive (true);
+				gamePlayhelichoper.SetActive (true);
 			} else if (Application.loadedLevel == 13) {
 				GameplayExit ();
 				gamePlayhelicopter2.SetActive (true);
@@ -1438,7 +1443,7 @@ public class GameManager : MonoBehaviour {
 				time = 320f;
 			} else if (Application.loadedLevel == 7) {
 				GameplayExit ();
-				Invoke ("Levl2", 16f);
+				Invoke ("Levl6", 16f);
 				time = 200f;
 			}
 
@@ -1553,6 +1558,7 @@ public class GameManager : MonoBehaviour {
         numberofring = 0;
         numberOfPassengersPicked = 0;
 		levelnum++;
+		PlayerPrefs.SetInt ("DEST", levelnum);
 		// The coroutine waits one second before loading, so the checks below see the scene being
 		// left, and they set up the delay and time limit for the next one.
 		StartCoroutine (nextlevl());
@@ -1591,19 +1597,19 @@ public class GameManager : MonoBehaviour {
 			}
 			if (Application.loadedLevel == 9) {
 				GameplayExit ();
-				Invoke ("Levl9", 15f);
+				Invoke ("Levl2", 15f);
 				time = 300f;
 			} else if (Application.loadedLevel == 10) {
 				GameplayExit ();
-				Invoke ("Levl10", 15f);
+				Invoke ("Levl2", 15f);
 				time = 480f;
 			} else if (Application.loadedLevel == 11) {
 				GameplayExit ();
-				Invoke ("Levl11", 15f);
+				Invoke ("Levl10", 15f);
 				time = 320f;
 			} else if (Application.loadedLevel == 12) {
 				GameplayExit ();
-				Invoke ("Levl12", 15f);
+				Invoke ("Levl11", 15f);
 				time = 320f;
 			} else if (Application.loadedLevel == 13) {
 				GameplayExit ();

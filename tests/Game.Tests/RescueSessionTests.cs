@@ -176,11 +176,22 @@ public class RescueSessionTests : Play {
 
 		// Level 2, reached with next, unlocks level 3 when cleared.
 		gm.next ();
+		Assert.Equal (2, PlayerPrefs.GetInt ("DEST"));
 		Wait (2);
 		gm.numberOfPassengersPicked = 3;
 		Wait (2);
 		Assert.Equal (3, PlayerPrefs.GetInt ("LockLevel"));
 		Assert.False (Active ("Locklevl3"));
+
+		// Clearing level 1 again keeps level 3 unlocked.
+		gm.Menu ();
+		Player.Frame ();
+		gm.Level1 ();
+		Wait (1.2f);
+		gm.numberOfPassengersPicked = 3;
+		Wait (2);
+		Assert.True (Active ("levelclearedDialoge"));
+		Assert.Equal (3, PlayerPrefs.GetInt ("LockLevel"));
 	}
 
 	[Fact]
@@ -244,6 +255,14 @@ public class RescueSessionTests : Play {
 		Assert.True (!Active ("pauseMenu") && Active ("gamePlayhelichoper"));
 		Wait (1);
 		Assert.True (gm.time < left);
+
+		// Level 1 brings back the bus its control picker showed.
+		Level (g => g.Level1 (), 2);
+		Wait (18);
+		Tap (300, 400);
+		gm.Pause ();
+		gm.Resume ();
+		Assert.True (Active ("gamePlaybus2") && !Active ("gamePlaybus"));
 		gm.Stop ();
 		Assert.Equal (0, Time.timeScale);
 	}
@@ -269,6 +288,13 @@ public class RescueSessionTests : Play {
 		Assert.Equal (1, Application.loadedLevel);
 		Assert.True (Active ("mainMenu") && !Active ("pauseMenu"));
 		Assert.Equal (1, Time.timeScale);
+
+		// Level 6 (scene 7) restarts with its ambulance, not the control picker.
+		Level (g => g.Level4 (), 7);
+		gm.Restart ();
+		Wait (17);
+		Assert.True (Active ("gamePlayambulance"));
+		Assert.False (Drawn ("steer"));
 	}
 
 	[Fact]
@@ -290,6 +316,14 @@ public class RescueSessionTests : Play {
 		Wait (14);
 		Assert.True (Drawn ("steer"));
 		Assert.DoesNotContain (log, line => line.Contains ("couldn't be called"));
+
+		// Level 9, reached from level 8, opens the control picker too.
+		Tap (300, 400);
+		gm.next ();
+		Wait (16);
+		Assert.Equal (10, Application.loadedLevel);
+		Assert.True (Drawn ("steer"));
+		Assert.False (Active ("gamePlay"));
 	}
 
 	[Fact]
