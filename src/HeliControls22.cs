@@ -421,18 +421,17 @@ public class HeliControls22 : MonoBehaviour
 					}
 				}
 			}
-			// Ended and Canceled only release a finger that lifts inside its button; one that
-			// lifted outside was already released while moving.
-			if (touch.phase == TouchPhase.Ended && !Pause.p) {
-				if (RectForward.Contains (Pos) && forwardFID == touch.fingerId) {
+			// Ended and Canceled release a finger wherever it lifts, paused or not.
+			if (touch.phase == TouchPhase.Ended) {
+				if (forwardFID == touch.fingerId) {
 					forwardFID = -1;
 					RectForward = RectForwardN;
 				}
-				if (RectBack.Contains (Pos) && backFID == touch.fingerId) {
+				if (backFID == touch.fingerId) {
 					backFID = -1;
 					RectBack = RectBackN;
 				}
-				if (RectWater.Contains (Pos) && waterFID == touch.fingerId) {
+				if (waterFID == touch.fingerId) {
 					waterFID = -1;
 					RectWater = RectWaterN;
 					if(waterP.emit){
@@ -444,16 +443,16 @@ public class HeliControls22 : MonoBehaviour
 				}
 			}
 			
-			if (touch.phase == TouchPhase.Canceled && !Pause.p) {
-				if (RectForward.Contains (Pos) && forwardFID == touch.fingerId) {
+			if (touch.phase == TouchPhase.Canceled) {
+				if (forwardFID == touch.fingerId) {
 					forwardFID = -1;
 					RectForward = RectForwardN;
 				}
-				if (RectBack.Contains (Pos) && backFID == touch.fingerId) {
+				if (backFID == touch.fingerId) {
 					backFID = -1;
 					RectBack = RectBackN;
 				}
-				if (RectWater.Contains (Pos) && waterFID == touch.fingerId) {
+				if (waterFID == touch.fingerId) {
 					waterFID = -1;
 					RectWater = RectWaterN;
 					if(waterP.emit){
@@ -509,7 +508,7 @@ public class HeliControls22 : MonoBehaviour
 
 			} else {
 				float Value = -input.y;
-				currentSpeed = Mathf.Lerp (currentSpeed, reverseSpeedMax * Value, Time.deltaTime);
+				currentSpeed = Mathf.Lerp (currentSpeed, (Value < 0 ? -speedmax : reverseSpeedMax) * Value, Time.deltaTime);
 				transform.Translate (Vector3.forward * Time.deltaTime * currentSpeed * factorToMultiply);
 			}
 
