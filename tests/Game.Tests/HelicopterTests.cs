@@ -41,7 +41,7 @@ public class HelicopterTests : Play {
 	}
 
 	[Fact]
-	public void Job07_Engine_PowerSpinsRotorUpThenFlightIsPossible_OffStaysAtRest () {
+	public void Engine_PowerSpinsRotorUpThenFlightIsPossible_OffStaysAtRest () {
 		Load ();
 		Body.position = new Vector3 (5, 9, 5);
 		Player.Frame ();
@@ -84,7 +84,7 @@ public class HelicopterTests : Play {
 	}
 
 	[Fact]
-	public void Job08_ClimbAndDescend_WhileHeld_EaseBackWhenLetGo_HeightKeptInBand () {
+	public void ClimbAndDescend_WhileHeld_EaseBackWhenLetGo_HeightKeptInBand () {
 		PowerUp ();
 		Finger (2, TouchPhase.Began, Climb);
 		Wait (1);
@@ -126,7 +126,7 @@ public class HelicopterTests : Play {
 	}
 
 	[Fact]
-	public void Job09_Flight_KeyboardAxesOnDesktop_CalibratedTiltOnAndroid () {
+	public void Flight_KeyboardAxesOnDesktop_CalibratedTiltOnAndroid () {
 		Airborne ();
 		Player.Axes (0, 1);
 		Wait (2);
@@ -174,7 +174,7 @@ public class HelicopterTests : Play {
 	}
 
 	[Fact]
-	public void Job10_WaterPump_EmitsAndSoundsWhileHeldAirborne () {
+	public void WaterPump_EmitsAndSoundsWhileHeldAirborne () {
 		Airborne ();
 		AudioSource pump = Find<AudioSource> ("Helicopter");
 		Finger (4, TouchPhase.Began, Water);
@@ -187,7 +187,7 @@ public class HelicopterTests : Play {
 	}
 
 	[Fact]
-	public void Job11_Collisions_GentleContactLands_HardOneDamagesWithCrashSound () {
+	public void Collisions_GentleContactLands_HardOneDamagesWithCrashSound () {
 		Airborne ();
 		AudioSource sound = Find<AudioSource> ("Helicopter");
 		Player.Hit (heli.gameObject, "Untagged", 1);
@@ -226,7 +226,7 @@ public class HelicopterTests : Play {
 	}
 
 	[Fact]
-	public void Job12_Hud_ImagesFromResources_ClimbDescendHiddenWhilePaused () {
+	public void Hud_ImagesFromResources_ClimbDescendHiddenWhilePaused () {
 		Load ();
 		Assert.True (Drawn ("speed@") && Drawn ("power,,@") && Drawn ("UP@") && Drawn ("DOWN@"));
 		Assert.False (Drawn ("WATER PUMP@"));

@@ -10,7 +10,7 @@ public class HuntingMenuTests : Play {
 	}
 
 	[Fact]
-	public void Job04_MainScreen_MoreApps_SoundSavedAndRestored_EscapeQuits () {
+	public void MainScreen_MoreApps_SoundSavedAndRestored_EscapeQuits () {
 		Start (20);
 		Assert.True (MainScreen);
 		Tap (900, 500);
@@ -42,7 +42,7 @@ public class HuntingMenuTests : Play {
 	}
 
 	[Fact]
-	public void Job05_LevelGrid_OpensOnlyLevelsStoredAsTRUE_LevelSavesObjectiveAndOpensGunChooser () {
+	public void LevelGrid_OpensOnlyLevelsStoredAsTRUE_LevelSavesObjectiveAndOpensGunChooser () {
 		PlayerPrefs.SetString ("UnlockedLevel2", "true");
 		PlayerPrefs.SetString ("UnlockedLevel3", "TRUE");
 		Start (20);
@@ -64,7 +64,7 @@ public class HuntingMenuTests : Play {
 	}
 
 	[Fact]
-	public void Job06_GunChooser_SelectSavesGunAndLoadsMenuIndexPlusOffset () {
+	public void GunChooser_SelectSavesGunAndLoadsMenuIndexPlusOffset () {
 		PlayerPrefs.SetString ("UnlockedLevel2", "TRUE");
 		PlayerPrefs.SetString ("UnlockedLevel4", "TRUE");
 		Start (20);

@@ -21,7 +21,7 @@ public class RescueSessionTests : Play {
 	}
 
 	[Fact]
-	public void Job13_MenuPanels_SwitchAsTheButtonsSay_NextAndPreviousStayWithin12 () {
+	public void MenuPanels_SwitchAsTheButtonsSay_NextAndPreviousStayWithin12 () {
 		Menu ();
 		gm.Play ();
 		Assert.True (Active ("ModeSelection") && !Active ("mainMenu"));
@@ -53,7 +53,7 @@ public class RescueSessionTests : Play {
 	}
 
 	[Fact]
-	public void Job14_LevelLocks_StoredLockLevelHidesLocksUpToIt () {
+	public void LevelLocks_StoredLockLevelHidesLocksUpToIt () {
 		Menu ();
 		Assert.True (Active ("Locklevl2"));
 		PlayerPrefs.SetInt ("LockLevel", 4);
@@ -64,7 +64,7 @@ public class RescueSessionTests : Play {
 	}
 
 	[Fact]
-	public void Job15_StoryLevel_SavesDest_LoadsSceneAfter1Second_ShowsGameplayAfterItsDelay () {
+	public void StoryLevel_SavesDest_LoadsSceneAfter1Second_ShowsGameplayAfterItsDelay () {
 		Menu ();
 		gm.Level2 ();
 		Assert.Equal (3, PlayerPrefs.GetInt ("DEST"));
@@ -82,7 +82,7 @@ public class RescueSessionTests : Play {
 	}
 
 	[Fact]
-	public void Job16_FreeLevel_LoadsItsScene_GameplayAfter3Seconds_HoldsCountersAndHidesTimer () {
+	public void FreeLevel_LoadsItsScene_GameplayAfter3Seconds_HoldsCountersAndHidesTimer () {
 		Menu ();
 		gm.Story ();
 		gm.free2 ();
@@ -98,7 +98,7 @@ public class RescueSessionTests : Play {
 	}
 
 	[Fact]
-	public void Job17_ControlPicker_TiltSetsCarFlags_StartsTimerAndBusHud () {
+	public void ControlPicker_TiltSetsCarFlags_StartsTimerAndBusHud () {
 		Level (g => g.Level1 (), 2);
 		Wait (18);
 		Assert.True (Drawn ("steer") && Drawn ("Tilt") && Drawn ("Arrow"));
@@ -126,7 +126,7 @@ public class RescueSessionTests : Play {
 	}
 
 	[Fact]
-	public void Job18_Countdown_ShowsMinutesSecondsTenths_AtZeroGameOver () {
+	public void Countdown_ShowsMinutesSecondsTenths_AtZeroGameOver () {
 		Level (g => g.Level1 (), 2);
 		gm.Levl1 ();
 		gm.time = 65.45f;
@@ -158,7 +158,7 @@ public class RescueSessionTests : Play {
 	}
 
 	[Fact]
-	public void Job19_LevelClear_ThreePassengers_ShowsDialogSavesAndUnlocksNextLevel () {
+	public void LevelClear_ThreePassengers_ShowsDialogSavesAndUnlocksNextLevel () {
 		Level (g => g.Level1 (), 2);
 		gm.Levl1 ();
 		gm.numberOfPassengersPicked = 3;
@@ -195,7 +195,7 @@ public class RescueSessionTests : Play {
 	}
 
 	[Fact]
-	public void Job19_LevelClear_TenRingsInHelicopterScene_SwitchesOffFlightAndObjectives () {
+	public void LevelClear_TenRingsInHelicopterScene_SwitchesOffFlightAndObjectives () {
 		Level (g => g.Level3 (), 5);
 		gm.numberofring = 10;
 		Wait (5);
@@ -215,7 +215,7 @@ public class RescueSessionTests : Play {
 	}
 
 	[Fact]
-	public void Job20_Gameover_ShowsDialogStopsTimerSaves () {
+	public void Gameover_ShowsDialogStopsTimerSaves () {
 		Level (g => g.Level1 (), 2);
 		gm.Levl1 ();
 		gm.Gameover ();
@@ -226,7 +226,7 @@ public class RescueSessionTests : Play {
 	}
 
 	[Fact]
-	public void Job21_SoundButton_TogglesAudioAndIconAndSaves () {
+	public void SoundButton_TogglesAudioAndIconAndSaves () {
 		Menu ();
 		Image icon = Find<Image> ("soundbutton");
 		gm.SoundButton ();
@@ -240,7 +240,7 @@ public class RescueSessionTests : Play {
 	}
 
 	[Fact]
-	public void Job22_PauseResumeStop () {
+	public void PauseResumeStop () {
 		Level (g => g.Level3 (), 5);
 		Wait (18);
 		Assert.True (Active ("gamePlayhelichoper"));
@@ -268,7 +268,7 @@ public class RescueSessionTests : Play {
 	}
 
 	[Fact]
-	public void Job23_RestartReplaysTheLevel_MenuReturnsToMainMenu () {
+	public void RestartReplaysTheLevel_MenuReturnsToMainMenu () {
 		Level (g => g.Level2 (), 4);
 		Wait (24);
 		Assert.True (Active ("gamePlay"));
@@ -298,7 +298,7 @@ public class RescueSessionTests : Play {
 	}
 
 	[Fact]
-	public void Job23_Next_AfterLevels6And7_OpensTheFollowingLevelsHudOrPicker () {
+	public void Next_AfterLevels6And7_OpensTheFollowingLevelsHudOrPicker () {
 		Level (g => g.Level4 (), 7);
 		gm.next ();
 		Assert.Equal (320, gm.time);
@@ -327,7 +327,7 @@ public class RescueSessionTests : Play {
 	}
 
 	[Fact]
-	public void Job24_MoreAppsAndShareAppsOpenTheirAddresses () {
+	public void MoreAppsAndShareAppsOpenTheirAddresses () {
 		Menu ();
 		gm.MoreApps ();
 		gm.ShareApps ();

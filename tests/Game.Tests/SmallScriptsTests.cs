@@ -5,7 +5,7 @@ using Xunit;
 public class SmallScriptsTests : Play {
 
 	[Fact]
-	public void Job01_ControlSchemeMenu_TiltSaves1_JoystickSaves2_BothLoadScene1 () {
+	public void ControlSchemeMenu_TiltSaves1_JoystickSaves2_BothLoadScene1 () {
 		Start (0);
 		Tap (150, 50);
 		Assert.Equal (1, PlayerPrefs.GetInt ("Controls"));
@@ -18,7 +18,7 @@ public class SmallScriptsTests : Play {
 	}
 
 	[Fact]
-	public void Job02_LoadingScreen_RestoresTimeScale_LoadsNextSceneOnceAfter3Seconds () {
+	public void LoadingScreen_RestoresTimeScale_LoadsNextSceneOnceAfter3Seconds () {
 		Time.timeScale = 0;
 		Start (18);
 		Assert.Equal (1, Time.timeScale);
@@ -30,7 +30,7 @@ public class SmallScriptsTests : Play {
 	}
 
 	[Fact]
-	public void Job03_Motion_TranslateRotatesThenMoves_MovementMovesForward_TriggersSetIswalk () {
+	public void Motion_TranslateRotatesThenMoves_MovementMovesForward_TriggersSetIswalk () {
 		Start (2);
 		// One frame: turned 2 degrees, then moved 0.1 along the turned forward axis.
 		Transform ring = Find ("Ring").transform;
