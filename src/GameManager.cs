@@ -144,19 +144,19 @@ public class GameManager : MonoBehaviour {
 			if(GUI.Button(new Rect(Screen.width * 0.2f, Screen.height * 0.48f, Screen.width * 0.18f, Screen.height * 0.18f), steer))
 			{
 				// controlType must be set before SwitchControls, because SwitchControls reads it.
-				// Every choice ends in DosraFunction, which starts the timer and shows
+				// Every choice ends in StartWithChosenControls, which starts the timer and shows
 				// gamePlaybus2.
 				controlType=1;
 				SwitchControls();
 				isControls=false;
-				DosraFunction();
+				StartWithChosenControls();
 			}
 			if(GUI.Button(new Rect(Screen.width * 0.415f, Screen.height * 0.48f, Screen.width * 0.18f, Screen.height * 0.18f), Tilt))
 			{
 				controlType=2;
 				SwitchControls();
 				isControls=false;
-				DosraFunction();
+				StartWithChosenControls();
 			}
         
 
@@ -165,7 +165,7 @@ public class GameManager : MonoBehaviour {
 				controlType=0;
 				SwitchControls();
 				isControls=false;
-				DosraFunction();
+				StartWithChosenControls();
         	}
 		}
     }
@@ -728,15 +728,15 @@ public class GameManager : MonoBehaviour {
 	/// </summary>
 	public void Levl2()
 	{
-		// Only opens the control picker. The vehicle itself is shown later, in DosraFunction,
-		// after a choice is made.
+		// Only opens the control picker. The vehicle itself is shown later, in
+		// StartWithChosenControls, after a choice is made.
 		isControls=true;
 	}
 
 	/// <summary>
 	/// Real controls functionality function
 	/// </summary>
-	void DosraFunction()
+	void StartWithChosenControls()
 	{
 		isgaming = true;
 		gamePlaybus2.SetActive (true);
