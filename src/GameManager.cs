@@ -1555,7 +1555,6 @@ public class GameManager : MonoBehaviour {
 		levelclearedDialoge.SetActive (false);
         GameplayExit();
         numberofring = 0;
-        numberofring = 0;
         numberOfPassengersPicked = 0;
 		levelnum++;
 		PlayerPrefs.SetInt ("DEST", levelnum);
