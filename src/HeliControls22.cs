@@ -467,14 +467,11 @@ public class HeliControls22 : MonoBehaviour
 		// With neither button held, vertical speed decays toward zero and snaps to 0 within ±0.1
 		// so the drift ends.
 		if (forwardFID == -1 && backFID == -1) {
-			bool HeightCheck = true;
 			if (currentHeightSpd >= -0.1 && currentHeightSpd <= 0.1f) {
 				currentHeightSpd = 0;
-				HeightCheck = false;
-			}
-			if (HeightCheck) {
+			} else {
 				currentHeightSpd = Mathf.Lerp (currentHeightSpd, 0, Time.deltaTime);
-			} 
+			}
 			transform.Translate (Vector3.up * Time.deltaTime * currentHeightSpd);
 
 		}
